@@ -43,4 +43,11 @@ namespace BrataRen.MergeDragons
                    !string.IsNullOrEmpty(FriendSource) && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The backend's answer; it carries nothing that the game reads.
+    /// </summary>
+    public class AddPlayerAsFriendResponse
+    {
+    }
 }

@@ -36,4 +36,11 @@ namespace BrataRen.MergeDragons
                    null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The backend's answer; it carries nothing that the game reads.
+    /// </summary>
+    public class BlockPlayerResponse
+    {
+    }
 }

@@ -7,7 +7,6 @@ using BrataRen.Framework.Services.GameBackend.LiveEvent;
 using BrataRen.Framework.Services.GameBackend.Persistency;
 using BrataRen.Framework.Services.GameBackend.Leaderboard;
 using BrataRen.Framework.Services.GameBackend.PushNotification;
-using BrataRen.Framework.Services.SocialNetwork;
 
 namespace BrataRen.MergeDragons
 {

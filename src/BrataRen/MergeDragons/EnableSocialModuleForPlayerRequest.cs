@@ -28,4 +28,13 @@ namespace BrataRen.MergeDragons
             return base.Validate() && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The requester's profile.
+    /// </summary>
+    public class EnableSocialModuleForPlayerResponse
+    {
+        [JsonProperty(PropertyName = "playerProfile")]
+        public PlayerProfileRO PlayerProfile;
+    }
 }

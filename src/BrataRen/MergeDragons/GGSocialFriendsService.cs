@@ -439,10 +439,10 @@ namespace BrataRen.MergeDragons
                 return;
             }
 
-            // Only i_gift is used to find the recipient; the user parameter is not read.
             var request = new SendGiftRequest(i_gift.PlayerId, i_gift.GiftId,
                 i_response =>
                 {
+                    ownPlayer.GiftRecipients.Add(user);
                     // The count goes up only after the server confirms, so failed sends do not use
                     // up the allowance.
                     _giftsSent++;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BrataRen.Framework.Services.GameBackend;
 using Newtonsoft.Json;
 
@@ -45,5 +46,18 @@ namespace BrataRen.MergeDragons
         {
             return base.Validate() && null != SuccessCallback;
         }
+    }
+
+    /// <summary>
+    /// The lists that were asked for; the others stay null.
+    /// </summary>
+    public class GetFriendListsResponse
+    {
+        [JsonProperty(PropertyName = "activeFriendsList")]
+        public List<FriendPlayerProfileRO> ActiveFriendsList;
+        [JsonProperty(PropertyName = "hiddenFriendsList")]
+        public List<FriendPlayerProfileRO> HiddenFriendsList;
+        [JsonProperty(PropertyName = "blockedPlayersList")]
+        public List<FriendPlayerProfileRO> BlockedPlayersList;
     }
 }

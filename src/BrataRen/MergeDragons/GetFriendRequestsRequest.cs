@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BrataRen.Framework.Services.GameBackend;
 using Newtonsoft.Json;
 
@@ -28,5 +29,14 @@ namespace BrataRen.MergeDragons
         {
             return base.Validate() && null != SuccessCallback;
         }
+    }
+
+    /// <summary>
+    /// The pending friend requests sent to the requester.
+    /// </summary>
+    public class GetFriendRequestsResponse
+    {
+        [JsonProperty(PropertyName = "activeFriendRequestsList")]
+        public List<ActiveFriendRequestRO> ActiveFriendRequestsList;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BrataRen.Framework.Services.GameBackend;
 using Newtonsoft.Json;
 
@@ -39,5 +40,16 @@ namespace BrataRen.MergeDragons
         {
             return base.Validate() && null != SuccessCallback;
         }
+    }
+
+    /// <summary>
+    /// The lists that were asked for; the others stay null.
+    /// </summary>
+    public class GetGiftListsResponse
+    {
+        [JsonProperty(PropertyName = "sentGiftsList")]
+        public List<GiftRequestRO> SentGiftsList;
+        [JsonProperty(PropertyName = "receivedGiftsList")]
+        public List<GiftRequestRO> ReceivedGiftsList;
     }
 }

@@ -36,4 +36,15 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(GGClientIDToGet) && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The player's camp save: the home level and the dragons, each in Base64.
+    /// </summary>
+    public class GetPlayerCampDataResponse
+    {
+        [JsonProperty(PropertyName = "playerHomeSaveData")]
+        public string PlayerHomeSaveData;
+        [JsonProperty(PropertyName = "playerMonstersSaveData")]
+        public string PlayerMonstersSaveData;
+    }
 }

@@ -38,4 +38,13 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(GGClientIDToGet) && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The profile that was asked for.
+    /// </summary>
+    public class GetPlayerProfileByIDGBSResponse
+    {
+        [JsonProperty(PropertyName = "playerProfile")]
+        public PlayerProfileRO PlayerProfile;
+    }
 }

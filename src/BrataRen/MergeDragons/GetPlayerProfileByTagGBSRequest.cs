@@ -37,4 +37,13 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(PlayerTag) && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The profile that was asked for.
+    /// </summary>
+    public class GetPlayerProfileByTagGBSResponse
+    {
+        [JsonProperty(PropertyName = "playerProfile")]
+        public PlayerProfileRO PlayerProfile;
+    }
 }

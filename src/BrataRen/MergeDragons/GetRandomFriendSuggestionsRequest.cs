@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BrataRen.Framework.Services.GameBackend;
 using Newtonsoft.Json;
 
@@ -34,5 +35,14 @@ namespace BrataRen.MergeDragons
         {
             return base.Validate() && Count > 0 && null != SuccessCallback;
         }
+    }
+
+    /// <summary>
+    /// Players the requester may befriend.
+    /// </summary>
+    public class GetRandomFriendSuggestionsResponse
+    {
+        [JsonProperty(PropertyName = "randomFriendSuggestions")]
+        public List<PlayerProfileRO> RandomFriendSuggestions;
     }
 }

@@ -35,4 +35,11 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(GGClientIDToRemove) && null != SuccessCallback;
         }
     }
+
+    /// <summary>
+    /// The backend's answer; it carries nothing that the game reads.
+    /// </summary>
+    public class RemoveFriendResponse
+    {
+    }
 }

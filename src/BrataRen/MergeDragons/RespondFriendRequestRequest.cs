@@ -39,4 +39,13 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(RequestKey) && ResponseType >= 0;
         }
     }
+
+    /// <summary>
+    /// The key of the answered request.
+    /// </summary>
+    public class RespondFriendRequestResponse
+    {
+        [JsonProperty(PropertyName = "requestKey")]
+        public string RequestKey;
+    }
 }

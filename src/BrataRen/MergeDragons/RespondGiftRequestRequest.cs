@@ -39,4 +39,15 @@ namespace BrataRen.MergeDragons
             return base.Validate() && !string.IsNullOrEmpty(GiftKey) && ResponseType >= 0;
         }
     }
+
+    /// <summary>
+    /// The key of the answered gift and the answer given.
+    /// </summary>
+    public class RespondGiftRequestResponse
+    {
+        [JsonProperty(PropertyName = "giftKey")]
+        public string GiftKey;
+        [JsonProperty(PropertyName = "responseType")]
+        public int ResponseType;
+    }
 }

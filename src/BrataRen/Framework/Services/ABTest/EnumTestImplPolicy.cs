@@ -1,0 +1,7 @@
+namespace BrataRen.Framework.Services.ABTest
+{
+    public enum EnumTestImplPolicy
+    {
+        WEAK
+    }
+}

@@ -1,0 +1,8 @@
+namespace BrataRen.MergeDragons
+{
+	public enum CurrencyID
+	{
+		Energy,
+		Premium
+	}
+}

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using BrataRen.MergeDragons;
+using GameSparks;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -37,5 +40,33 @@ static class GameStart
         try { action(); }
         finally { Console.SetOut(console); }
         return log.ToString();
+    }
+}
+
+/// <summary>
+/// Another player, acting through the backend stand-in from a device of its own.
+/// </summary>
+class OtherPlayer
+{
+    public string ClientID;
+    public readonly JObject Profile;
+
+    public OtherPlayer()
+    {
+        GameSparksServer.Instance.Authenticate(Guid.NewGuid().ToString("N"), (id, time) => ClientID = id, error => throw new Exception(error));
+        Profile = (JObject)Call("EnableSocialModuleForPlayer", new JObject())["playerProfile"];
+    }
+
+    public GGUserModel AsUser()
+    {
+        return new GGUserModel(ClientID, (string)Profile["playerTag"], (string)Profile["playerName"], null, null, 0, 0, 0, 0, new List<GGUserModel>(), null);
+    }
+
+    public JObject Call(string call, JObject request)
+    {
+        request["ggClientID"] = ClientID;
+        JObject response = null;
+        GameSparksServer.Instance.Send(call, request.ToString(), json => response = JObject.Parse(json), error => throw new Exception(error));
+        return response;
     }
 }

@@ -91,10 +91,10 @@ namespace UnityEngine
     {
         private static readonly System.Random rng = new System.Random();
 
-        // In [0, 1], both ends included.
+        // In [0, 1).
         public static float value
         {
-            get { return rng.Next(0x1000001) / (float)0x1000000; }
+            get { return rng.Next(0x1000000) / (float)0x1000000; }
         }
 
         // max excluded; returns min when max <= min.

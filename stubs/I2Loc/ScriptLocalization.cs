@@ -1,6 +1,4 @@
 // Stand-in for the I2 Localization plug-in (I2.Loc): its generated term class, with English texts.
-using System;
-
 namespace I2.Loc
 {
     public static class ScriptLocalization

@@ -56,11 +56,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     // Carries only Euler angles.
@@ -103,7 +98,7 @@ namespace UnityEngine
             return max <= min ? min : rng.Next(min, max);
         }
 
-        // Both ends included.
+        // max excluded, as value is.
         public static float Range(float min, float max)
         {
             return min + (max - min) * value;

@@ -43,16 +43,9 @@ namespace UnityEngine
         // Loads <output folder>/Resources/<path>.<any extension>; null when there is no such file.
         public static T Load<T>(string path) where T : TextAsset
         {
-            string root = Path.Combine(AppContext.BaseDirectory, "Resources");
-            if (!Directory.Exists(root)) return null;
-            foreach (string file in Directory.EnumerateFiles(root, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
-            {
-                string relative = Path.GetRelativePath(root, file);
-                string withoutExtension = Path.Combine(Path.GetDirectoryName(relative), Path.GetFileNameWithoutExtension(relative));
-                if (withoutExtension.Replace('\\', '/') == path)
-                    return new TextAsset(File.ReadAllText(file)) as T;
-            }
-            return null;
+            string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
+            string file = Directory.Exists(folder) ? Directory.EnumerateFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+            return file == null ? null : new TextAsset(File.ReadAllText(file)) as T;
         }
     }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The engine's part for the start: creates the game's object with Game and runs frames until the
-/// start is done, the social module enabled or the backend failed.
+/// start is done, the social module enabled or the backend failed, then quits.
 /// </summary>
 public static class Program
 {
@@ -16,6 +16,8 @@ public static class Program
         {
             Engine.RunFrame(1f / 60f);
         }
-        return social.IsSocialModuleEnabled() ? 0 : 1;
+        bool enabled = social.IsSocialModuleEnabled();
+        Application.Quit();
+        return enabled ? 0 : 1;
     }
 }

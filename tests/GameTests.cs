@@ -89,13 +89,28 @@ public class GameTests
             Game.Instance.player.inviteResetTime = DateTime.UtcNow.AddSeconds(-1).Ticks;
             social.SocialInviteSent();
         }
-        GGSaveLoad.SavePlayerData(SaveData_PlayerData.GetSaveDataObject());
+        UnityEngine.Application.Quit();
         GameStart.Start(dataPath);
 
         social = GGServices.GetSocialFriendsService();
         Assert.Equal(4, social.GetSocialInvitesSent());
         Assert.True(social.TryClaimSocialDragon());
         Assert.Equal(0, social.GetSocialInvitesSent());
+    }
+
+    [Fact]
+    public void TheGiftAllowanceIsSavedOnQuitting()
+    {
+        GGSocialFriendsService social = GGServices.GetSocialFriendsService();
+        var friend = new OtherPlayer();
+        for (int i = 0; i < 5; i++)
+            social.SendGiftToUser(friend.AsUser(), new GGGiftModel(friend.ClientID, "Fruit_Pear", null), () => { }, () => throw new Exception("error callback"));
+        UnityEngine.Application.Quit();
+        GameStart.Start(dataPath);
+
+        social = GGServices.GetSocialFriendsService();
+        Assert.Equal(0, social.GetNumberOfGiftsLeftToSend());
+        Assert.True(social.IsGiftingInCooldown());
     }
 
     [Fact]

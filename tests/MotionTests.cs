@@ -45,14 +45,18 @@ public class MotionTests
     {
         var w = Add<GGWanderer>(new Vector3());
         Assert.False(w.enabled);
-        w.Init(2f, 2.5f, new RangeF(0.5f, 0.5f), () => new GGDestination(new Vector3(3, 4, 0)));
+        w.Init(2f, 3f, new RangeF(0.5f, 0.5f), () => new GGDestination(new Vector3(3, 4, 0)));
         w.StartWandering();
         Engine.RunFrame(0.25f);
         Assert.Equal(new Vector3(), w.transform.position);
-        Engine.RunFrame(0.25f); // idle over: one step of 2 * 2.5 * 0.25 toward (3, 4)
-        Assert.Equal(0.75f, w.transform.position.x, 4);
-        Assert.Equal(1f, w.transform.position.y, 4);
-        for (int i = 0; i < 8; i++) Engine.RunFrame(0.25f);
+        Engine.RunFrame(0.25f); // idle over: one step of 2 * 3 * 0.25 toward (3, 4)
+        Assert.Equal(0.9f, w.transform.position.x, 4);
+        Assert.Equal(1.2f, w.transform.position.y, 4);
+        for (int i = 0; i < 8; i++)
+        {
+            Engine.RunFrame(0.25f); // steps to 3 and 4.5, then the one to 6 is not taken
+            Assert.True(w.transform.position.magnitude <= 5f, "past the destination");
+        }
         Assert.Equal(new Vector3(3, 4, 0), w.transform.position);
     }
 
@@ -70,6 +74,26 @@ public class MotionTests
         w.StopWandering();
         for (int i = 0; i < 4; i++) Engine.RunFrame(0.25f);
         Assert.Equal(new Vector3(2, 1, 0), w.transform.position);
+    }
+
+    [Fact]
+    public void Wanderer_WithARotator_EndsFacingTheWayItWalked()
+    {
+        var go = new GameObject("x");
+        var w = go.AddComponent<GGWanderer>();
+        var r = go.AddComponent<GGRotator>();
+        var next = new Queue<Vector3>(new[] { new Vector3(2.5f, 0, 0), new Vector3(-1, 0, 0) });
+        w.Init(4f, 1f, new RangeF(0.5f, 0.5f), () => new GGDestination(next.Count > 1 ? next.Dequeue() : next.Peek()));
+        w.StartWandering();
+        for (int i = 0; i < 4; i++) Engine.RunFrame(0.25f);
+        Assert.Equal(FacingDirectionID.Right, r.m_facing);
+        for (int i = 0; i < 5; i++) Engine.RunFrame(0.25f); // idle, steps to 1.5, 0.5 and -0.5, arrived
+        Assert.Equal(new Vector3(-1, 0, 0), w.transform.position);
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(FacingDirectionID.Left, r.m_facing);
+            Engine.RunFrame(0.25f);
+        }
     }
 
     static (FacingDirectionID, float) Step(GGRotator r, float dx)

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): the frame loop that calls Start, coroutines, LateUpdate and LeanTween.
+// Stand-in for the Unity engine (UnityEngine): the frame loop that calls Start, coroutines, LateUpdate and LeanTween,
+// and OnApplicationQuit on Application.Quit.
 // Engine.RunFrame is the stand-in's own call, not a Unity API.
 using System;
 using System.Collections;
@@ -42,6 +43,12 @@ namespace UnityEngine
             }
 
             LeanTween.Advance(deltaTime);
+        }
+
+        // Application.Quit: every component that has OnApplicationQuit gets it, as on quitting.
+        internal static void Quit()
+        {
+            foreach (MonoBehaviour c in components.ToArray()) CallMessage(c, "OnApplicationQuit");
         }
 
         internal static void Register(MonoBehaviour component)

@@ -52,5 +52,10 @@ namespace UnityEngine
     public static class Application
     {
         public static string persistentDataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+
+        public static void Quit()
+        {
+            Engine.Quit();
+        }
     }
 }

@@ -64,6 +64,8 @@ namespace BrataRen.MergeDragons
 				// units.
 				displacement = speed * speedFactor * Time.deltaTime;
 				distance = (destination.position - transform.position).magnitude;
+				if (displacement >= distance)
+					break;
 				transform.position += direction * displacement;
 				yield return null;
 			}

@@ -4,7 +4,8 @@ namespace BrataRen.MergeDragons
 {
 	/// <summary>
 	/// The start of the game, created by the engine. On Awake it initializes the contexts, creates the
-	/// services, loads the player's save and starts the services.
+	/// services, loads the player's save and starts the services; it saves the player's data when the
+	/// application quits.
 	/// </summary>
 	public class Game : MonoBehaviour
 	{
@@ -34,6 +35,11 @@ namespace BrataRen.MergeDragons
 			GGServices.GetSocialFriendsService().Awake();
 			GGServices.GetSocialFriendsService().Start();
 			GGServices.GetGameBackendService().Start();
+		}
+
+		private void OnApplicationQuit()
+		{
+			GGSaveLoad.SavePlayerData(SaveData_PlayerData.GetSaveDataObject());
 		}
 
 		public void LoadFriendCamp(GGUserModel i_user, GGFriendCamp i_camp)

@@ -29,6 +29,7 @@ public class GGFlying : MonoBehaviour {
     {
         enabled = false;
         StopCoroutine("FlyingLoop");
+        LeanTween.cancel(gameObject);
     }
 
     IEnumerator FlyingLoop()
@@ -44,9 +45,8 @@ public class GGFlying : MonoBehaviour {
 
     IEnumerator AnimationLoop()
     {
-        // Ping-pong looping keeps the tween from completing on its own, so the wait below lasts
-        // until something else completes or cancels it.
-        LTDescr tween = LeanTween.moveLocalY(gameObject, transform.localPosition.y + displacementY, animationDuration).setEase(LeanTweenType.easeInOutQuad).setLoopPingPong();
+        // One ping-pong loop goes up and back down, then the tween completes and the wait below ends.
+        LTDescr tween = LeanTween.moveLocalY(gameObject, transform.localPosition.y + displacementY, animationDuration).setEase(LeanTweenType.easeInOutQuad).setLoopPingPong(1);
         yield return tween.Wait();
     }
 }

@@ -76,8 +76,8 @@ public class GGClock : System.ICloneable
 	{
 		long durationLong = duration;
 		// Steps the end forward in whole durations so the schedule stays aligned to the original
-		// start. A zero duration never exits.
-		while (timeEnd < now)
+		// start. A zero duration leaves the end where it is.
+		while (durationLong > 0 && timeEnd < now)
 		{
 			timeEnd = timeEnd + durationLong;
 		}

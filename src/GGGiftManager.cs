@@ -47,7 +47,7 @@ public class GGGiftManager
         foreach (GGGiftVO t_GiftData in GiftData)
         {
             checkValue += t_GiftData.chance;
-            if (checkValue > randomValue)
+            if (checkValue >= randomValue)
             {
                 result = t_GiftData;
                 break;

@@ -68,9 +68,9 @@ public class GGRotator : MonoBehaviour
 			degreesToMoveThisFrame = k_degreesPerSecond * Time.deltaTime;
 			if (currDegrees + degreesToMoveThisFrame >= 180)
 			{
-				// Snaps exactly to the target to avoid overshoot; this sets world angles, not
-				// local ones.
-				transform.eulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 180, m_unflippedRotation.eulerAngles.z);
+				// Snaps exactly to the target to avoid overshoot, in local angles as the flip
+				// reads them.
+				transform.localEulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 180, m_unflippedRotation.eulerAngles.z);
 				m_facing = FacingDirectionID.Right;
 				targetIsReached = true;
 			}
@@ -81,7 +81,7 @@ public class GGRotator : MonoBehaviour
 
 			if (currDegrees + degreesToMoveThisFrame <= 0)
 			{
-				transform.eulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 0, m_unflippedRotation.eulerAngles.z);
+				transform.localEulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 0, m_unflippedRotation.eulerAngles.z);
 				m_facing = FacingDirectionID.Left;
 				targetIsReached = true;
 			}
@@ -100,9 +100,8 @@ public class GGRotator : MonoBehaviour
 
 	void SetYRotation(float newDegrees)
 	{
-		// Rotate is relative, so this adds the x and z tilt again each frame along with the y
-		// step.
-		transform.Rotate(m_unflippedRotation.eulerAngles.x, newDegrees, m_unflippedRotation.eulerAngles.z);
+		// Steps y only, keeping the original x and z tilt.
+		transform.localEulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, transform.localEulerAngles.y + newDegrees, m_unflippedRotation.eulerAngles.z);
 	}
 
 	void LateUpdate()

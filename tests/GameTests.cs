@@ -93,6 +93,7 @@ public class GameTests
         GameStart.Start(dataPath);
 
         social = GGServices.GetSocialFriendsService();
+        Assert.True(social.IsSocialInviteInCooldown());
         Assert.Equal(4, social.GetSocialInvitesSent());
         Assert.True(social.TryClaimSocialDragon());
         Assert.Equal(0, social.GetSocialInvitesSent());

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using BrataRen.Framework.Common;
 using BrataRen.MergeDragons;
 using UnityEngine;
@@ -36,7 +37,7 @@ public class GridAndClockTests
     }
 
     [Fact]
-    public void ResetCycleSensitive_MovesEndInWholeDurationsPastNow()
+    public async Task ResetCycleSensitive_MovesEndInWholeDurationsPastNow()
     {
         var c = PastDue();
         long start = c.timeStart;
@@ -45,6 +46,10 @@ public class GridAndClockTests
         Assert.Equal(start + 20 * S, c.timeStart);
         Assert.Equal(5, c.GetRemaining());
         Assert.False(c.IsDue());
+
+        var zero = new GGClock(start, start); // zero seconds, past due
+        Task reset = Task.Run(zero.ResetCycleSensitive);
+        Assert.Same(reset, await Task.WhenAny(reset, Task.Delay(1000))); // else it hangs
     }
 
     [Fact]

@@ -13,23 +13,23 @@ public class MotionTests
     }
 
     [Fact]
-    public void Flying_AfterTheDelay_BobsUpAndBackForever()
+    public void Flying_AfterEachDelay_BobsUpAndBackOnce()
     {
         var f = Add<GGFlying>(new Vector3(0, 2, 0));
         f.Init(1f, 1f, new RangeF(0.5f, 0.5f));
         f.StartFlying();
         var ys = new List<float>();
-        foreach (var dt in new[] { 0.25f, 0.25f, 0.25f, 0.5f, 1f, 1f })
+        foreach (var dt in new[] { 0.25f, 0.25f, 0.25f, 0.5f, 1f, 0.25f, 0.5f, 0.5f })
         {
             Engine.RunFrame(dt);
             ys.Add(f.transform.localPosition.y);
         }
-        // delay, tween 0.25 s in (eased), 0.5 s (halfway), top, back down, top again
-        Assert.Equal(new[] { 2f, 2.125f, 2.5f, 3f, 2f, 3f }, ys);
+        // delay, tween 0.25 s in (eased), 0.5 s (halfway), top, back down and done, the next delay, the next bob
+        Assert.Equal(new[] { 2f, 2.125f, 2.5f, 3f, 2f, 2f, 2.5f, 3f }, ys);
     }
 
     [Fact]
-    public void Flying_StoppedDuringTheDelay_NeverBobs()
+    public void Flying_StoppedDuringTheDelayOrABob_StaysPut()
     {
         var f = Add<GGFlying>(new Vector3(0, 2, 0));
         f.Init(1f, 1f, new RangeF(0.5f, 0.5f));
@@ -38,6 +38,13 @@ public class MotionTests
         f.StopFlying();
         for (int i = 0; i < 4; i++) Engine.RunFrame(0.25f);
         Assert.Equal(2f, f.transform.localPosition.y);
+
+        // Stopped halfway up a bob, it stays there.
+        f.StartFlying();
+        for (int i = 0; i < 3; i++) Engine.RunFrame(0.25f);
+        f.StopFlying();
+        Engine.RunFrame(0.5f);
+        Assert.Equal(2.5f, f.transform.localPosition.y);
     }
 
     [Fact]
@@ -107,8 +114,10 @@ public class MotionTests
     public void Rotator_FlipsToFaceTheWayItMoves()
     {
         var r = Add<GGRotator>(new Vector3());
+        r.transform.localEulerAngles = new Vector3(10, 0, 5); // a tilt that flips keep
         Assert.Equal((FacingDirectionID.Left, 0f), Step(r, 0)); // Start
         Assert.Equal((FacingDirectionID.FlippingRight, 90f), Step(r, 1));
+        Assert.Equal(new Vector3(10, 90, 5), r.transform.localEulerAngles);
         Assert.Equal((FacingDirectionID.Right, 180f), Step(r, 0));
         Assert.Equal((FacingDirectionID.Right, 180f), Step(r, 1));
         Assert.Equal((FacingDirectionID.FlippingLeft, 90f), Step(r, -1));

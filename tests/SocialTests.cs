@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BrataRen.Framework.Services.GameBackend;
 using BrataRen.Framework.Services.GameBackend.LiveEvent;
 using BrataRen.MergeDragons;
@@ -130,6 +131,12 @@ public class SocialTests
         bool failed = false;
         social.GetUserByTag("no such tag", user => { }, () => failed = true);
         Assert.True(failed);
+
+        // A reply without a profile, as the mock adapter gives, is a failure too.
+        typeof(MDSocialGBSModule).GetField("adapter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Module.MDSocialModule, new MockMDSocialRemoteAdapter());
+        failed = false;
+        social.GetUserByTag((string)other.Profile["playerTag"], user => { }, () => failed = true);
+        Assert.True(failed);
     }
 
     [Fact]
@@ -147,9 +154,11 @@ public class SocialTests
         Assert.True(social.IsGiftingInCooldown());
         Assert.True(social.HasUserBeenSentGift(user));
         Assert.False(social.HasUserBeenSentGift(new OtherPlayer().AsUser()));
-        // Past the allowance nothing is sent.
-        social.SendGiftToUser(user, new GGGiftModel(friend.ClientID, "Fruit_Pear", null), () => sent++, Fail);
+        // Past the allowance nothing is sent, and the error callback tells so.
+        bool refused = false;
+        social.SendGiftToUser(user, new GGGiftModel(friend.ClientID, "Fruit_Pear", null), () => sent++, () => refused = true);
         Assert.Equal(5, sent);
+        Assert.True(refused);
 
         List<GGGiftRequestModel> received = null, sentGifts = null;
         social.GetGiftRequestLists((r, s) => { received = r; sentGifts = s; }, Fail);

@@ -1,4 +1,4 @@
-// Stand-in for the LeanTween plug-in: moveLocalY tweens with ease and endless ping-pong, advanced by UnityEngine.Engine.RunFrame.
+// Stand-in for the LeanTween plug-in: moveLocalY tweens with ease and ping-pong loops, and cancel, advanced by UnityEngine.Engine.RunFrame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -18,6 +18,7 @@ public class LTDescr
     internal float elapsed;
     internal LeanTweenType ease = LeanTweenType.linear;
     internal bool pingPong;
+    internal int loops;
     internal Action onComplete;
 
     public LTDescr setEase(LeanTweenType easeType)
@@ -26,9 +27,11 @@ public class LTDescr
         return this;
     }
 
-    public LTDescr setLoopPingPong()
+    // Each loop goes to the target and back.
+    public LTDescr setLoopPingPong(int loops)
     {
         pingPong = true;
+        this.loops = loops;
         return this;
     }
 
@@ -65,32 +68,28 @@ public static class LeanTween
         return d;
     }
 
+    // Removes the object's tweens without completing them.
+    public static void cancel(GameObject gameObject)
+    {
+        tweens.RemoveAll(d => d.target == gameObject.transform);
+    }
+
     internal static void Advance(float dt)
     {
         foreach (LTDescr d in tweens.ToArray())
         {
             d.elapsed += dt;
-            if (d.pingPong)
+            if (d.elapsed >= (d.pingPong ? 2f * d.time * d.loops : d.time))
             {
-                if (d.time <= 0f)
-                {
-                    d.SetY(d.to);
-                    continue;
-                }
-                // One period: from -> to -> from.
-                d.elapsed %= 2f * d.time;
-                float t = d.elapsed / d.time;
-                d.SetValue(t <= 1f ? t : 2f - t);
-            }
-            else if (d.elapsed >= d.time)
-            {
-                d.SetY(d.to);
+                d.SetY(d.pingPong ? d.from : d.to);
                 tweens.Remove(d);
                 if (d.onComplete != null) d.onComplete();
             }
             else
             {
-                d.SetValue(d.elapsed / d.time);
+                // A ping-pong period: from -> to -> from.
+                float t = d.pingPong ? d.elapsed / d.time % 2f : d.elapsed / d.time;
+                d.SetValue(t <= 1f ? t : 2f - t);
             }
         }
     }

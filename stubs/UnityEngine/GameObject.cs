@@ -55,27 +55,15 @@ namespace UnityEngine
             set { position = value; }
         }
 
-        public Vector3 eulerAngles
+        public Vector3 localEulerAngles
         {
             get { return euler; }
             set { euler = new Vector3(Normalize(value.x), Normalize(value.y), Normalize(value.z)); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return eulerAngles; }
-            set { eulerAngles = value; }
-        }
-
         public Quaternion localRotation
         {
             get { return new Quaternion { eulerAngles = euler }; }
-            set { eulerAngles = value.eulerAngles; }
-        }
-
-        public void Rotate(float x, float y, float z)
-        {
-            eulerAngles = euler + new Vector3(x, y, z);
         }
 
         private static float Normalize(float angle)

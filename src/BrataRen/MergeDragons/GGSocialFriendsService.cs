@@ -112,8 +112,7 @@ namespace BrataRen.MergeDragons
         #region DRAGONS_SOCIAL_INVITES_VALUES
 
         /// <summary>
-        /// Persisted as ticks on the player; Start overwrites it with the current time, so any
-        /// pending invite cooldown ends on every launch.
+        /// Persisted as ticks on the player, so a pending invite cooldown lasts across launches.
         /// </summary>
         private DateTime _timestampOfInviteReset
         {
@@ -157,9 +156,9 @@ namespace BrataRen.MergeDragons
             // Local UTC is used here, but the cooldown check adds the server offset, so the
             // remaining time shown is 24 hours plus RemoteLocalTimeDelta.
             _timstampOfFindFriendsReset = DateTime.UtcNow.AddHours(24); // add 24 hours to the current time.
-            // Setting this to now clears the invite cooldown at startup, whatever value was saved
-            // before.
-            _timestampOfInviteReset = DateTime.UtcNow;
+            // A saved invite cooldown that has not ended yet is kept; only a past one is set to now.
+            if (_timestampOfInviteReset < DateTime.UtcNow)
+                _timestampOfInviteReset = DateTime.UtcNow;
         }
 
         public void Destroy()
@@ -432,10 +431,10 @@ namespace BrataRen.MergeDragons
         /// <param name="i_errorCallback">Callback action triggered when operation fails</param>
         public void SendGiftToUser(GGUserModel user, GGGiftModel i_gift, Action i_successCallback, Action i_errorCallback)
         {
-            // Returns without calling either callback, so callers waiting on a result get nothing
-            // once the limit is reached.
+            // Once the limit is reached nothing is sent, and the error callback is called.
             if(_numberOfGiftsLeftToSend <= 0)
             {
+                i_errorCallback();
                 return;
             }
 
@@ -576,12 +575,15 @@ namespace BrataRen.MergeDragons
             var request = new GetPlayerProfileByTagGBSRequest(i_tag,
                     i_response =>
                     {
-                        // When no profile is found, neither callback is called, so the caller gets
-                        // no reply.
+                        // When no profile is found, the error callback is called.
                         if (i_response.PlayerProfile != null)
                         {
                             GGUserModel playerProfile = convertPlayerProfileROToUserModel(i_response.PlayerProfile, false);
 						    i_successCallback(playerProfile);
+                        }
+                        else
+                        {
+                            i_errorCallback();
                         }
                     },
                     i_error =>

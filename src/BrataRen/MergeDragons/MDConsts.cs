@@ -236,7 +236,7 @@ namespace BrataRen.MergeDragons
         /// Arrays are static readonly, not const, so their elements can still be overwritten at
         /// runtime. Lookups are by index, and each array has 6 entries.
         /// </summary>
-        public static readonly int[] EVENT_DOUBLE_SPIN_COSTS = { 170, 20, 40, 80, 160, 320 };
+        public static readonly int[] EVENT_DOUBLE_SPIN_COSTS = { 10, 20, 40, 80, 160, 320 };
 
         /// <summary>
         /// Both spinner tables start at 0 and have 6 entries.

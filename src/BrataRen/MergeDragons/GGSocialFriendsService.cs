@@ -57,7 +57,7 @@ namespace BrataRen.MergeDragons
         /// Kept only in memory and set once in Start, so it resets to 24 hours ahead on every
         /// launch.
         /// </summary>
-        private DateTime _timstampOfFindFriendsReset;
+        private DateTime _timestampOfFindFriendsReset;
 
         #endregion
 
@@ -155,7 +155,7 @@ namespace BrataRen.MergeDragons
 
             // Local UTC is used here, but the cooldown check adds the server offset, so the
             // remaining time shown is 24 hours plus RemoteLocalTimeDelta.
-            _timstampOfFindFriendsReset = DateTime.UtcNow.AddHours(24); // add 24 hours to the current time.
+            _timestampOfFindFriendsReset = DateTime.UtcNow.AddHours(24); // add 24 hours to the current time.
             // A saved invite cooldown that has not ended yet is kept; only a past one is set to now.
             if (_timestampOfInviteReset < DateTime.UtcNow)
                 _timestampOfInviteReset = DateTime.UtcNow;
@@ -565,7 +565,7 @@ namespace BrataRen.MergeDragons
         {
             DateTime timeNow = DateTime.UtcNow;
             timeNow = timeNow.AddSeconds(GGServices.GetTimerService().RemoteLocalTimeDelta);
-            return _timstampOfFindFriendsReset - timeNow;
+            return _timestampOfFindFriendsReset - timeNow;
         }
 
         #endregion

@@ -32,7 +32,7 @@ namespace BrataRen.MergeDragons
                 // Saves straight after crediting, so the credited gems persist even if the later
                 // analytics call fails.
                 GGSaveLoad.SavePlayerData(SaveData_PlayerData.GetSaveDataObject());
-                GGAnalyticsHelper.SendCRMCodeRedeenEconEarnEvent(CurrencyID.Premium, i_redeemedCodeData.Amount - currencyFault, i_redeemedCodeData.Code);
+                GGAnalyticsHelper.SendCRMCodeRedeemEconEarnEvent(CurrencyID.Premium, i_redeemedCodeData.Amount - currencyFault, i_redeemedCodeData.Code);
                 return true;
             }
             return false;

@@ -86,7 +86,6 @@ public class GGClock : System.ICloneable
 
 	public object Clone()
 	{
-		GGClock clone = new GGClock(timeStart, timeEnd);
-		return clone;
+		return new GGClock(timeStart, timeEnd);
 	}
 }

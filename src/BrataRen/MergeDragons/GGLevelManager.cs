@@ -21,7 +21,7 @@ namespace BrataRen.MergeDragons
 			}
 
 			// Persisted locally so the A/B values survive without refetching.
-			var storedChaliceDataString = GGServices.GetDB().GetString("sttg/chalicedata", null);
+			var storedChaliceDataString = GGServices.GetDB().GetString(MDConsts.SETTINGS__KEY__CHALICE_DATA, null);
 			if (string.IsNullOrEmpty(storedChaliceDataString))
 			{
 				// Missing data is not cached, so every call reads the DB again until data is
@@ -45,7 +45,7 @@ namespace BrataRen.MergeDragons
 				return;
 			}
 
-			GGServices.GetDB().SetString("sttg/chalicedata", Serialize(chaliceData), updateRemote: true);
+			GGServices.GetDB().SetString(MDConsts.SETTINGS__KEY__CHALICE_DATA, Serialize(chaliceData), updateRemote: true);
 			// Clearing the cache forces the next read to pick up the stored value.
 			chaliceDataCached = null;
 		}
